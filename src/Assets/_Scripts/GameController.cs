@@ -1,0 +1,163 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class GameController : MonoBehaviour
+{
+	public enum GameState
+	{
+		Ready,
+		Starting,
+		InGame,
+		Paused,
+		Ended
+	}
+	public GameController.GameState currentState;
+	[Header("Game Settings:")]
+	public int startDelay = 3;
+	internal Timer timer;
+	public GameCamera gameCamera;
+	public GameObject pausePanel;
+	public GameObject gameUI;
+	public GameObject gameAndroidUI;
+	public GameEndUI gameEndUI;
+	public Stick androidJoystick;
+	public static GameController instance;
+	public bool skipStart;
+	public bool autoStart;
+	[HideInInspector]
+	public float gameTime;
+	internal string winName;
+	private int alived;
+	private GameObject lastAlived;
+	internal List<GameObject> players = new List<GameObject>();
+	public GameController()
+	{
+		GameController.instance = this;
+	}
+	private void Awake()
+	{
+		if (AdmobHelper.instance != null)
+		{
+			AdmobHelper.instance.RequestAD();
+		}
+		timer = base.GetComponent<Timer>();
+		if (autoStart)
+		{
+			StartGame();
+		}
+		players.AddRange(GameObject.FindGameObjectsWithTag("Player"));
+		foreach (GameObject current in players)
+		{
+			current.GetComponent<CharacterController>().enabled = false;
+			current.GetComponent<CharacterWeapons>().enabled = false;
+		}
+		if (this.gameUI != null)
+		{
+			this.gameUI.SetActive(false);
+		}
+		if (this.gameCamera == null)
+		{
+			this.gameCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<GameCamera>();
+		}
+	}
+	public void StartGame()
+	{
+		Time.timeScale = 0.01f;
+		base.StartCoroutine(IStartGame());
+	}
+	public void Pause()
+	{
+		Time.timeScale = 0.01f;
+		pausePanel.SetActive(true);
+	}
+	public void Resume()
+	{
+		Time.timeScale = 1f;
+		pausePanel.SetActive(false);
+	}
+	public void MainMenu()
+	{
+		base.StopAllCoroutines();
+		base.StartCoroutine(IMainMenu());
+	}
+	private IEnumerator IMainMenu()
+	{
+		Time.timeScale = 1f;
+		this.pausePanel.SetActive(true);
+		this.gameUI.SetActive(false);
+		Loading.instance.Show();
+		yield return new WaitForSecondsRealtime(2f);
+		SceneManager.LoadScene("MainMenu");
+		yield break;
+	}
+	private IEnumerator IStartGame()
+	{
+		this.timer.Play(3);
+		yield return new WaitForSecondsRealtime(3f);
+		Time.timeScale = 1f;
+		this.gameUI.SetActive(true);
+		foreach (GameObject current in this.players)
+		{
+			current.GetComponent<CharacterController>().enabled = true;
+			current.GetComponent<CharacterWeapons>().enabled = true;
+		}
+		this.currentState = GameController.GameState.InGame;
+		yield break;
+	}
+	public void Update()
+	{
+		if (this.currentState == GameController.GameState.InGame)
+		{
+			this.gameTime += Time.deltaTime;
+			this.alived = 0;
+			for (int i = 0; i < this.players.Count; i++)
+			{
+				CharacterParams component = this.players[i].GetComponent<CharacterParams>();
+				if (component.health > 0)
+				{
+					this.alived++;
+					this.lastAlived = component.gameObject;
+				}
+			}
+			if (this.alived <= 1 && this.currentState != GameController.GameState.Ended)
+			{
+				this.currentState = GameController.GameState.Ended;
+				this.EndGame();
+				this.winName = this.lastAlived.GetComponent<Nickname>().nickName;
+			}
+		}
+	}
+	public void EndGame()
+	{
+		base.StartCoroutine(IEndGame());
+	}
+	private IEnumerator IEndGame()
+	{
+		this.gameUI.SetActive(false);
+		this.gameEndUI.gameObject.SetActive(true);
+		Time.timeScale = 0.3f;
+		WinText.instance.Show();
+		yield return new WaitForSecondsRealtime(3f);
+		this.gameEndUI.ShowPanel();
+		Time.timeScale = 1f;
+		AdmobHelper.instance.ShowAD();
+		yield break;
+	}
+	public void RestartLevel()
+	{
+		this.LoadLevel(SceneManager.GetActiveScene().name);
+	}
+	public void LoadLevel(string levelName)
+	{
+		base.StartCoroutine(ILoadLevel(levelName));
+	}
+	public IEnumerator ILoadLevel(string levelName)
+	{
+		Loading.instance.Show();
+		yield return new WaitForSeconds(2f);
+		SceneManager.LoadScene(levelName);
+		yield return null;
+		yield break;
+	}
+}
