@@ -1,0 +1,10 @@
+using UnityEngine;
+public class GameEndUI : MonoBehaviour
+{
+	[SerializeField]
+	private GameObject panel;
+	public void ShowPanel()
+	{
+		this.panel.SetActive(true);
+	}
+}
