@@ -88,6 +88,7 @@ public class GameTests
 		GameController game = Load(false);
 		GameObject player = Scenes.player;
 		player.GetComponent<CharacterParams>().Damage(10);
+		game.Pause();
 		game.RestartLevel();
 		Assert.True(Loading.instance.gameObject.activeSelf);
 		Engine.Run(1.9f);
@@ -164,6 +165,11 @@ public class GameTests
 		Input.SetAxis("Horizontal", 1f);
 		Assert.Equal(2f, Walk(player), 3);
 		Assert.NotEqual(0f, player.leftLegLower.velocity.x);
+		Time.timeScale = 0.5f;
+		float fall = player.leftLegLower.velocity.y;
+		Assert.Equal(2f, Walk(player) + Walk(player), 3);
+		Assert.Equal(fall - 4f, player.leftLegLower.velocity.y, 3);
+		Time.timeScale = 1f;
 		Input.SetAxis("Horizontal", 0f);
 		Stick stick = GameController.instance.androidJoystick;
 		stick.OnDrag(new PointerEventData { position = new Vector2(-400f, 100f) });

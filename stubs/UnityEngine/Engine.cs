@@ -13,8 +13,8 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.real = ++frame * 0.02;
-			Time.deltaTime = 0.02f * Time.timeScale;
-			Time.scaled += Time.deltaTime;
+			float delta = 0.02f * Time.timeScale;
+			Time.scaled += delta;
 			for (bool more = true; more;)
 			{
 				more = false;
@@ -31,11 +31,13 @@ namespace UnityEngine
 						Call(b, "Start");
 					}
 			}
-			for (fixedTime += Time.deltaTime; fixedTime > 0.0199999; fixedTime -= 0.02)
+			for (fixedTime += delta; fixedTime > 0.0199999; fixedTime -= 0.02)
 			{
+				Time.deltaTime = 0.02f;
 				Send("FixedUpdate");
 				Physics2D.Step();
 			}
+			Time.deltaTime = delta;
 			Send("Update");
 			foreach (MonoBehaviour b in Behaviours())
 				foreach ((IEnumerator e, int f) r in b.routines.ToArray())
@@ -65,7 +67,6 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 		public static float deltaTime { get; internal set; }
 		public static float fixedDeltaTime => 0.02f;
-		public static float time => (float)scaled;
 		public static float unscaledTime => (float)real;
 	}
 	public class WaitForSeconds

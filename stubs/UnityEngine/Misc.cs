@@ -39,10 +39,6 @@ namespace UnityEngine
 			fullScreen = fullscreen;
 		}
 	}
-	public static class Application
-	{
-		public static void CancelQuit() { }
-	}
 	public static class Resources
 	{
 		private static Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();

@@ -7,10 +7,9 @@ namespace UnityEngine
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
-		public float mass = 1f;
 		public Vector2 position => transform.position;
 		public float rotation => transform.rotation.eulerAngles.z;
-		public void AddForce(Vector2 force) => velocity += force * (Time.fixedDeltaTime / mass);
+		public void AddForce(Vector2 force) => velocity += force * Time.fixedDeltaTime;
 	}
 	public class Collider2D : Component
 	{

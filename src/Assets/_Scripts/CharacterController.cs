@@ -10,7 +10,7 @@ public class CharacterController : MonoBehaviour
 		this.charParts = base.GetComponent<CharacterParts>();
 		this.charWeapons = base.GetComponent<CharacterWeapons>();
 	}
-	private void Update()
+	private void FixedUpdate()
 	{
 		float direction = 0f;
 		if (this.isAI)

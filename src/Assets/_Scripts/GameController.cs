@@ -155,7 +155,7 @@ public class GameController : MonoBehaviour
 	public IEnumerator ILoadLevel(string levelName)
 	{
 		Loading.instance.Show();
-		yield return new WaitForSeconds(2f);
+		yield return new WaitForSecondsRealtime(2f);
 		SceneManager.LoadScene(levelName);
 		yield return null;
 		yield break;

@@ -328,12 +328,10 @@ public class GameSettings : MonoBehaviour
 	}
 	public void OnDestroy()
 	{
-		Application.CancelQuit();
 		this.ShowBanner();
 	}
 	public void OnApplicationQuit()
 	{
-		Application.CancelQuit();
 		this.ShowBanner();
 	}
 	public void ShowBanner()

@@ -10,7 +10,7 @@ public class LegsMover : MonoBehaviour
 		this.rb = base.GetComponent<Rigidbody2D>();
 		this.characterController = base.transform.root.GetComponent<CharacterController>();
 	}
-	private void Update()
+	private void FixedUpdate()
 	{
 		if (this.characterController.inMove)
 		{
