@@ -33,7 +33,7 @@ namespace UnityEngine
 			}
 			for (fixedTime += delta; fixedTime > 0.0199999; fixedTime -= 0.02)
 			{
-				Time.deltaTime = 0.02f;
+				Time.deltaTime = Time.fixedDeltaTime;
 				Send("FixedUpdate");
 				Physics2D.Step();
 			}
