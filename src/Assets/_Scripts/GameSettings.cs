@@ -93,19 +93,19 @@ public class GameSettings : MonoBehaviour
 	}
 	public void LoadSettings()
 	{
-		this.blood = ((PlayerPrefs.GetInt("blood") != 1) ? false : true);
-		this.bulletTime = ((PlayerPrefs.GetInt("bulletTime") != 1) ? false : true);
-		this.rain = ((PlayerPrefs.GetInt("rain") != 1) ? false : true);
-		this.xRay = ((PlayerPrefs.GetInt("xRay") != 1) ? false : true);
+		this.blood = PlayerPrefs.GetInt("blood") == 1;
+		this.bulletTime = PlayerPrefs.GetInt("bulletTime") == 1;
+		this.rain = PlayerPrefs.GetInt("rain") == 1;
+		this.xRay = PlayerPrefs.GetInt("xRay") == 1;
 		this.difficult = PlayerPrefs.GetInt("difficult");
 		this.language = PlayerPrefs.GetInt("language");
-		this.hqBlood = ((PlayerPrefs.GetInt("hqBlood") != 1) ? false : true);
-		this.hqWater = ((PlayerPrefs.GetInt("hqWater") != 1) ? false : true);
-		this.postProcessing = ((PlayerPrefs.GetInt("postProcessing") != 1) ? false : true);
-		this.volumetricLight = ((PlayerPrefs.GetInt("volumetricLight") != 1) ? false : true);
-		this.effects = ((PlayerPrefs.GetInt("effects") != 1) ? false : true);
-		this.blur = ((PlayerPrefs.GetInt("blur") != 1) ? false : true);
-		this.fullScreen = ((PlayerPrefs.GetInt("fullscreen") != 1) ? false : true);
+		this.hqBlood = PlayerPrefs.GetInt("hqBlood") == 1;
+		this.hqWater = PlayerPrefs.GetInt("hqWater") == 1;
+		this.postProcessing = PlayerPrefs.GetInt("postProcessing") == 1;
+		this.volumetricLight = PlayerPrefs.GetInt("volumetricLight") == 1;
+		this.effects = PlayerPrefs.GetInt("effects") == 1;
+		this.blur = PlayerPrefs.GetInt("blur") == 1;
+		this.fullScreen = PlayerPrefs.GetInt("fullscreen") == 1;
 		this.resolution = PlayerPrefs.GetInt("resolution");
 		this.masterVolume = PlayerPrefs.GetFloat("masterVolume");
 		this.musicVolume = PlayerPrefs.GetFloat("musicVolume");
