@@ -93,8 +93,8 @@ public class GameController : MonoBehaviour
 	}
 	private IEnumerator IStartGame()
 	{
-		this.timer.Play(3);
-		yield return new WaitForSecondsRealtime(3f);
+		this.timer.Play(this.startDelay);
+		yield return new WaitForSecondsRealtime(this.startDelay);
 		Time.timeScale = 1f;
 		this.gameUI.SetActive(true);
 		foreach (GameObject current in this.players)
