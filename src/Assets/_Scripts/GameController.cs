@@ -12,7 +12,7 @@ public class GameController : MonoBehaviour
 		Paused,
 		Ended
 	}
-	public GameController.GameState currentState;
+	public GameState currentState;
 	[Header("Game Settings:")]
 	public int startDelay = 3;
 	internal Timer timer;
@@ -47,10 +47,10 @@ public class GameController : MonoBehaviour
 			StartGame();
 		}
 		players.AddRange(GameObject.FindGameObjectsWithTag("Player"));
-		foreach (GameObject current in players)
+		foreach (GameObject player in players)
 		{
-			current.GetComponent<CharacterController>().enabled = false;
-			current.GetComponent<CharacterWeapons>().enabled = false;
+			player.GetComponent<CharacterController>().enabled = false;
+			player.GetComponent<CharacterWeapons>().enabled = false;
 		}
 		if (this.gameUI != null)
 		{
@@ -97,32 +97,32 @@ public class GameController : MonoBehaviour
 		yield return new WaitForSecondsRealtime(this.startDelay);
 		Time.timeScale = 1f;
 		this.gameUI.SetActive(true);
-		foreach (GameObject current in this.players)
+		foreach (GameObject player in this.players)
 		{
-			current.GetComponent<CharacterController>().enabled = true;
-			current.GetComponent<CharacterWeapons>().enabled = true;
+			player.GetComponent<CharacterController>().enabled = true;
+			player.GetComponent<CharacterWeapons>().enabled = true;
 		}
-		this.currentState = GameController.GameState.InGame;
+		this.currentState = GameState.InGame;
 		yield break;
 	}
 	public void Update()
 	{
-		if (this.currentState == GameController.GameState.InGame)
+		if (this.currentState == GameState.InGame)
 		{
 			this.gameTime += Time.deltaTime;
 			this.alived = 0;
 			for (int i = 0; i < this.players.Count; i++)
 			{
-				CharacterParams component = this.players[i].GetComponent<CharacterParams>();
-				if (component.health > 0)
+				CharacterParams playerParams = this.players[i].GetComponent<CharacterParams>();
+				if (playerParams.health > 0)
 				{
 					this.alived++;
-					this.lastAlived = component.gameObject;
+					this.lastAlived = playerParams.gameObject;
 				}
 			}
-			if (this.alived <= 1 && this.currentState != GameController.GameState.Ended)
+			if (this.alived <= 1 && this.currentState != GameState.Ended)
 			{
-				this.currentState = GameController.GameState.Ended;
+				this.currentState = GameState.Ended;
 				this.EndGame();
 				this.winName = this.lastAlived.GetComponent<Nickname>().nickName;
 			}
