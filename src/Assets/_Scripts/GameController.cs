@@ -89,7 +89,6 @@ public class GameController : MonoBehaviour
 		Loading.instance.Show();
 		yield return new WaitForSecondsRealtime(2f);
 		SceneManager.LoadScene("MainMenu");
-		yield break;
 	}
 	private IEnumerator IStartGame()
 	{
@@ -103,7 +102,6 @@ public class GameController : MonoBehaviour
 			player.GetComponent<CharacterWeapons>().enabled = true;
 		}
 		this.currentState = GameState.InGame;
-		yield break;
 	}
 	public void Update()
 	{
@@ -142,7 +140,6 @@ public class GameController : MonoBehaviour
 		this.gameEndUI.ShowPanel();
 		Time.timeScale = 1f;
 		AdmobHelper.instance.ShowAD();
-		yield break;
 	}
 	public void RestartLevel()
 	{
@@ -158,6 +155,5 @@ public class GameController : MonoBehaviour
 		yield return new WaitForSecondsRealtime(2f);
 		SceneManager.LoadScene(levelName);
 		yield return null;
-		yield break;
 	}
 }

@@ -17,6 +17,5 @@ public class Timer : MonoBehaviour
 			yield return new WaitForSecondsRealtime(1f);
 		}
 		this.text.text = string.Empty;
-		yield break;
 	}
 }
