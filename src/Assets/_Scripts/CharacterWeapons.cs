@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 public class CharacterWeapons : MonoBehaviour
 {
@@ -14,18 +15,18 @@ public class CharacterWeapons : MonoBehaviour
 		charParts = base.GetComponent<CharacterParts>();
 		if (this.leftHand != Weapon.WeaponType.None)
 		{
-			GameObject gameObject = (GameObject)Object.Instantiate(Resources.Load("Weapons/" + this.leftHand));
-			gameObject.transform.SetParent(charParts.leftHandUpper.transform);
-			gameObject.transform.localPosition = gameObject.GetComponent<Weapon>().offset;
-			gameObject.transform.localScale = new Vector3(-gameObject.transform.localScale.x, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
+			GameObject leftWeapon = (GameObject)Object.Instantiate(Resources.Load("Weapons/" + this.leftHand));
+			leftWeapon.transform.SetParent(charParts.leftHandUpper.transform);
+			leftWeapon.transform.localPosition = leftWeapon.GetComponent<Weapon>().offset;
+			leftWeapon.transform.localScale = new Vector3(-leftWeapon.transform.localScale.x, leftWeapon.transform.localScale.y, leftWeapon.transform.localScale.z);
 		}
 		if (this.rightHand != Weapon.WeaponType.None)
 		{
-			GameObject gameObject2 = (GameObject)Object.Instantiate(Resources.Load("Weapons/" + this.rightHand));
-			gameObject2.transform.SetParent(charParts.rightHandUpper.transform);
-			Vector3 offset = gameObject2.GetComponent<Weapon>().offset;
+			GameObject rightWeapon = (GameObject)Object.Instantiate(Resources.Load("Weapons/" + this.rightHand));
+			rightWeapon.transform.SetParent(charParts.rightHandUpper.transform);
+			Vector3 offset = rightWeapon.GetComponent<Weapon>().offset;
 			offset.y *= -1f;
-			gameObject2.transform.localPosition = offset;
+			rightWeapon.transform.localPosition = offset;
 		}
 	}
 	public void FixedUpdate()
@@ -34,8 +35,8 @@ public class CharacterWeapons : MonoBehaviour
 		{
 			if (weapon != null)
 			{
-				Vector3 normalized = -(charParts.rightHandUpper.transform.position - target.transform.position).normalized;
-				charParts.rightHandUpper.AddForce(normalized * 150f);
+				Vector3 direction = -(charParts.rightHandUpper.transform.position - target.transform.position).normalized;
+				charParts.rightHandUpper.AddForce(direction * 150f);
 			}
 			if (findWeapon && weapon != null)
 			{
@@ -49,19 +50,19 @@ public class CharacterWeapons : MonoBehaviour
 		}
 		else
 		{
-			GameObject[] array = GameObject.FindGameObjectsWithTag("Player");
-			Weapon[] array2 = Object.FindObjectsOfType<Weapon>();
-			System.Collections.Generic.List<Weapon> list = new System.Collections.Generic.List<Weapon>();
-			for (int i = 0; i < array2.Length; i++)
+			GameObject[] players = GameObject.FindGameObjectsWithTag("Player");
+			Weapon[] weapons = Object.FindObjectsOfType<Weapon>();
+			List<Weapon> freeWeapons = new List<Weapon>();
+			for (int i = 0; i < weapons.Length; i++)
 			{
-				if (!array2[i].used)
+				if (!weapons[i].used)
 				{
-					list.Add(array2[i]);
+					freeWeapons.Add(weapons[i]);
 				}
 			}
 			if (Random.Range(0, 10) > 5)
 			{
-				target = array[Random.Range(0, array.Length)].transform;
+				target = players[Random.Range(0, players.Length)].transform;
 				targetParams = target.transform.GetComponent<CharacterParams>();
 				target = target.transform.GetComponent<CharacterParts>().head.transform;
 				if (target.root.transform == base.transform)
@@ -69,9 +70,9 @@ public class CharacterWeapons : MonoBehaviour
 					target = null;
 				}
 			}
-			else if (weapon == null && list.Count > 0)
+			else if (weapon == null && freeWeapons.Count > 0)
 			{
-				target = list[Random.Range(0, list.Count)].transform;
+				target = freeWeapons[Random.Range(0, freeWeapons.Count)].transform;
 				findWeapon = true;
 			}
 		}
