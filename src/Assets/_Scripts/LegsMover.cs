@@ -3,8 +3,8 @@ public class LegsMover : MonoBehaviour
 {
 	private Rigidbody2D rb;
 	private CharacterController characterController;
-	private float timera;
-	private bool timerASwap;
+	private float swing;
+	private bool swingBack;
 	private void Awake()
 	{
 		this.rb = base.GetComponent<Rigidbody2D>();
@@ -14,23 +14,23 @@ public class LegsMover : MonoBehaviour
 	{
 		if (this.characterController.inMove)
 		{
-			if (this.timerASwap)
+			if (this.swingBack)
 			{
-				this.timera -= Time.deltaTime * 25f;
-				if (this.timera < -2f)
+				this.swing -= Time.deltaTime * 25f;
+				if (this.swing < -2f)
 				{
-					this.timerASwap = false;
+					this.swingBack = false;
 				}
 			}
 			else
 			{
-				this.timera += Time.deltaTime * 25f;
-				if (this.timera > 2f)
+				this.swing += Time.deltaTime * 25f;
+				if (this.swing > 2f)
 				{
-					this.timerASwap = true;
+					this.swingBack = true;
 				}
 			}
-			this.rb.AddForce(new Vector2(this.timera * 200f, -200f));
+			this.rb.AddForce(new Vector2(this.swing * 200f, -200f));
 		}
 	}
 }
