@@ -20,9 +20,9 @@ public class HeadForcer : MonoBehaviour
 		this.hit = Physics2D.Raycast(base.transform.position, Vector2.down, this.height, this.characterParams.worldLayers);
 		if (this.hit.collider)
 		{
-			float num = Vector3.Distance(base.transform.position, this.hit.point) / this.height;
-			Debug.DrawLine(base.transform.position, this.hit.point, this.gradient.Evaluate(num));
-			this.rb.AddForce(Vector3.up * ((1f - num) * this.headForce));
+			float heightRatio = Vector3.Distance(base.transform.position, this.hit.point) / this.height;
+			Debug.DrawLine(base.transform.position, this.hit.point, this.gradient.Evaluate(heightRatio));
+			this.rb.AddForce(Vector3.up * ((1f - heightRatio) * this.headForce));
 			return;
 		}
 		Debug.DrawLine(base.transform.position, base.transform.position + Vector3.down * 10f, Color.white);
