@@ -3,17 +3,17 @@ public class GameCamera : MonoBehaviour
 {
 	private Camera cam;
 	private Vector3 savePos;
-	private Vector3 savePos2;
+	private Vector3 startPos;
 	private void Awake()
 	{
 		cam = base.GetComponent<Camera>();
 		savePos = base.transform.position;
-		savePos2 = savePos;
+		startPos = savePos;
 	}
 	public void Update()
 	{
 		base.transform.position = Vector3.Lerp(base.transform.position, savePos, Time.deltaTime * 5f);
-		savePos = Vector3.Lerp(savePos, savePos2, Time.deltaTime * 5f);
+		savePos = Vector3.Lerp(savePos, startPos, Time.deltaTime * 5f);
 		if (Input.GetKeyDown(KeyCode.Space))
 		{
 			Shake();
