@@ -13,11 +13,8 @@ public class Nickname : MonoBehaviour
 		if (charController.isAI)
 		{
 			TextAsset textAsset = (TextAsset)Resources.Load("Nicknames");
-			string[] array = textAsset.text.Split(new char[]
-			{
-				'\n'
-			});
-			nickName = array[Random.Range(0, array.Length)];
+			string[] nicknames = textAsset.text.Split('\n');
+			nickName = nicknames[Random.Range(0, nicknames.Length)];
 		}
 		else
 		{
