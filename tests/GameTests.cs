@@ -10,7 +10,7 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
-// The jobs of shared/JOBS.md, in the example's scenes, run by Engine frames.
+// What the game does, in the example's scenes, run by Engine frames.
 public class GameTests
 {
 	private static GameController Load(bool start, string scene = "Game")
